@@ -1,0 +1,272 @@
+using System;
+using System.Data;
+using System.Data.SQLite;
+using WindowsFormsApp1.Model;
+
+namespace WindowsFormsApp1.Aplicacao
+{
+    public class DalHelper
+    {
+        static string endsqlite = SessaoSistema.EndbHost.ToString();
+        static string tabprincipal = SessaoSistema.TabPrincipal;
+        static string tabespelho = SessaoSistema.TabEspelho;
+
+
+
+        private static SQLiteConnection sqliteConnection;
+        public DalHelper()
+        {
+
+        }
+        private static SQLiteConnection DbConnection()
+        {
+            sqliteConnection = new SQLiteConnection("Data Source=" + endsqlite + "; Version=3;");
+            sqliteConnection.Open();
+            return sqliteConnection;
+        }
+
+        public static void CriarBancoSQLite(string endere)
+        {
+        }
+
+        public static void CriarTabelaSQlite()
+        {
+            try
+            {
+                using (SQLiteCommand comando = DbConnection().CreateCommand())
+
+                {
+                    comando.CommandText = "" +
+                   "CREATE TABLE IF NOT EXISTS participantes(" +
+                   "DATAPAGAMENTO nvarchar(255)," +
+                   "NOVOPEDIDOID  float," +
+                   "NUMEROPARTICIPANTE int NOT NULL," +
+                   "SEQ float," +
+                   "PARTICIPANTE nvarchar(255)," +
+                   "IDADE float," +
+                   "DOCUMENTO nvarchar(255)," +
+                   "SEXO nvarchar(255)," +
+                   "NASCIMENTO nvarchar(255)," +
+                   "APELIDO nvarchar(255)," +
+                   "CIDADE nvarchar(255)," +
+                   "UF nvarchar(255)," +
+                   "CELULAR nvarchar(255)," +
+                   "TELEMERGENCIA nvarchar(255)," +
+                   "EQUIPE nvarchar(255)," +
+                   "MODALIDADE nvarchar(255)," +
+                   "CATEGORIAMODALIDADE nvarchar(255)," +
+                   "VOLTA nvarchar(255)," +
+                   "VOUCHER nvarchar(255)," +
+                   "CATEGORIA nvarchar(255)," +
+                   "KITRETIRADO nvarchar(255)," +
+                   "DECLARACAOQUETOMEI nvarchar(255)," +
+                   "DEVIDOALEIDOCOVIDE nvarchar(255)," +
+                   "ESCOLHAITEMPEDIDO nvarchar(255)," +
+                   "ESCOLHAHORARIO nvarchar(255)," +
+                   "ESTOUCIENTEQUE nvarchar(255)," +
+                   "RETIRADOPOR varchar(100)," +
+                   "HORARETIRADA datetime," +
+                   "FONEPESSOARETIROU varchar(50)," +
+                   "RETIRADO int," +
+                   "IMPRESSAO varchar(5)," +
+                   "USUARIO varchar(50))"; ;
+                    comando.ExecuteNonQuery();
+                    sqliteConnection.Clone();
+                }
+            }
+            catch (Exception e)
+            {
+                throw e;
+            }
+
+        }
+
+        public static void CriarTabelaSQlite2()
+        {
+            try
+            {
+                using (SQLiteCommand comando = DbConnection().CreateCommand())
+
+                {
+                    comando.CommandText = "" +
+                    "CREATE TABLE IF NOT EXISTS " + tabespelho + "(" +
+                    "NOMECAMP nvarchar(255)," +
+                    "TAMCAMP INT," +
+                    "NOMETAB nvarchar(255))"; ;
+
+                    comando.ExecuteNonQuery();
+                    sqliteConnection.Clone();
+                }
+            }
+            catch (Exception e)
+            {
+                throw e;
+            }
+
+        }
+
+
+        public static void CriarTabelaSelecione() {
+
+            try
+            {
+                using (SQLiteCommand comando = DbConnection().CreateCommand())
+
+                {
+                    comando.CommandText = "CREATE TABLE IF NOT EXISTS Selecione (Selecione nvarchar(255))";
+                    comando.ExecuteNonQuery();
+                    sqliteConnection.Clone();
+                }
+            }
+            catch (Exception e)
+            {
+                throw e;
+            }
+        }
+
+        public static void CriarTabelaDinamica(string str) {
+
+            try
+            {
+                using (SQLiteCommand comando = DbConnection().CreateCommand())
+
+                {
+                    comando.CommandText = str;
+                    comando.ExecuteNonQuery();
+                    sqliteConnection.Clone();
+                }
+            }
+            catch (Exception e)
+            {
+                throw e;
+            }
+        }
+
+        public static DataTable GetClientes()
+        {
+            DataTable dt = new DataTable();
+            try
+            {
+                using (SQLiteCommand comando = DbConnection().CreateCommand())
+                {
+                    comando.CommandText = "SELECT * FROM " + tabprincipal + " LIMIT 100";
+                    
+                    SQLiteDataAdapter da = new SQLiteDataAdapter(comando.CommandText, DbConnection());
+                    da.Fill(dt);
+                    return dt;
+                }
+            }
+            catch (Exception e)
+            {
+                throw e;
+            }
+        }
+
+        public static DataTable ObterTabelas(string tab)
+        {
+            DataTable dt = new DataTable();
+            try
+            {
+                using (SQLiteCommand comando = DbConnection().CreateCommand())
+                {
+                    comando.CommandText = "SELECT name FROM pragma_table_info(@tab)";
+                    comando.Parameters.AddWithValue("@tab", tab);
+                    SQLiteDataAdapter da = new SQLiteDataAdapter(comando);
+                    da.Fill(dt);
+                    return dt;
+                }
+            }
+            catch (Exception e)
+            {
+                throw e;
+            }
+        }
+
+
+        public static DataTable GetCliente(int id)
+        {
+            DataTable dt = new DataTable();
+            try
+            {
+                using (SQLiteCommand comando = DbConnection().CreateCommand())
+                {
+                    comando.CommandText = "SELECT * FROM " + tabprincipal + " Where Id=" + id.ToString();
+                    SQLiteDataAdapter da = new SQLiteDataAdapter(comando.CommandText, DbConnection());
+                    da.Fill(dt);
+                    return dt;
+                }
+            }
+            catch (Exception e)
+            {
+                throw e;
+            }
+        }
+
+        public static DataTable GetBusca(string query)
+        {
+            DataTable dt = new DataTable();
+            try
+            {
+                using (SQLiteCommand comando = DbConnection().CreateCommand())
+                {
+                    comando.CommandText = query;
+                    SQLiteDataAdapter da = new SQLiteDataAdapter(comando.CommandText, DbConnection());
+                    da.Fill(dt);
+                    return dt;
+                }
+            }
+            catch (Exception e)
+            {
+                throw e;
+            }
+        }
+
+        public static void Add(Participantes cliente)
+        {
+            try
+            {
+                using (SQLiteCommand comando = DbConnection().CreateCommand())
+                {
+                }
+
+            }
+            catch (Exception e)
+            {
+                throw e;
+            }
+        }
+
+        public static void Update(Participantes cliente)
+        {
+            try
+            {
+                using (SQLiteCommand comando = new SQLiteCommand(DbConnection()))
+                {                    
+                }
+
+            }
+            catch (Exception e)
+            {
+                throw e;
+            }
+        }
+
+        public static void Delete(int Id)
+        {
+            try
+            {
+                using (SQLiteCommand comando = new SQLiteCommand(DbConnection()))
+                {
+                    comando.CommandText = "DELETE FROM "+tabprincipal+" Where Id=@Id";                    
+                    comando.Parameters.AddWithValue("@Id", Id);
+                    comando.ExecuteNonQuery();
+                }
+
+            }
+            catch (Exception e)
+            {
+                throw e;
+            }
+        }
+    }
+}

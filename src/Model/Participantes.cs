@@ -1,0 +1,12 @@
+namespace WindowsFormsApp1.Model
+{
+    public class Participantes
+    {
+        public Participantes()
+        {
+
+
+        }
+
+    }
+}
