@@ -27,6 +27,14 @@ namespace WindowsFormsApp1.Aplicacao
 
         public static void CriarBancoSQLite(string endere)
         {
+            try
+            {
+                SQLiteConnection.CreateFile(endere);
+            }
+            catch (Exception e)
+            {
+                throw e;
+            }
         }
 
         public static void CriarTabelaSQlite()
