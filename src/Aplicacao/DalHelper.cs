@@ -46,6 +46,7 @@ namespace WindowsFormsApp1.Aplicacao
                 {
                     comando.CommandText = "" +
                    "CREATE TABLE IF NOT EXISTS participantes(" +
+                   "Id INTEGER PRIMARY KEY," +
                    "DATAPAGAMENTO nvarchar(255)," +
                    "NOVOPEDIDOID  float," +
                    "NUMEROPARTICIPANTE int NOT NULL," +
@@ -235,6 +236,17 @@ namespace WindowsFormsApp1.Aplicacao
             {
                 using (SQLiteCommand comando = DbConnection().CreateCommand())
                 {
+                    comando.CommandText = "INSERT INTO " + tabprincipal + " (" +
+                        "DATAPAGAMENTO, NOVOPEDIDOID, NUMEROPARTICIPANTE, SEQ, PARTICIPANTE, IDADE, DOCUMENTO, SEXO, " +
+                        "NASCIMENTO, APELIDO, CIDADE, UF, CELULAR, TELEMERGENCIA, EQUIPE, MODALIDADE, " +
+                        "CATEGORIAMODALIDADE, VOLTA, VOUCHER, CATEGORIA, KITRETIRADO, DECLARACAOQUETOMEI, DEVIDOALEIDOCOVIDE, ESCOLHAITEMPEDIDO, " +
+                        "ESCOLHAHORARIO, ESTOUCIENTEQUE, RETIRADOPOR, HORARETIRADA, FONEPESSOARETIROU, RETIRADO, IMPRESSAO, USUARIO) VALUES (" +
+                        "@DATAPAGAMENTO, @NOVOPEDIDOID, @NUMEROPARTICIPANTE, @SEQ, @PARTICIPANTE, @IDADE, @DOCUMENTO, @SEXO, " +
+                        "@NASCIMENTO, @APELIDO, @CIDADE, @UF, @CELULAR, @TELEMERGENCIA, @EQUIPE, @MODALIDADE, " +
+                        "@CATEGORIAMODALIDADE, @VOLTA, @VOUCHER, @CATEGORIA, @KITRETIRADO, @DECLARACAOQUETOMEI, @DEVIDOALEIDOCOVIDE, @ESCOLHAITEMPEDIDO, " +
+                        "@ESCOLHAHORARIO, @ESTOUCIENTEQUE, @RETIRADOPOR, @HORARETIRADA, @FONEPESSOARETIROU, @RETIRADO, @IMPRESSAO, @USUARIO)";
+                    AdicionarParametros(comando, cliente);
+                    comando.ExecuteNonQuery();
                 }
 
             }
@@ -249,7 +261,15 @@ namespace WindowsFormsApp1.Aplicacao
             try
             {
                 using (SQLiteCommand comando = new SQLiteCommand(DbConnection()))
-                {                    
+                {
+                    comando.CommandText = "UPDATE " + tabprincipal + " SET " +
+                        "DATAPAGAMENTO=@DATAPAGAMENTO, NOVOPEDIDOID=@NOVOPEDIDOID, NUMEROPARTICIPANTE=@NUMEROPARTICIPANTE, SEQ=@SEQ, PARTICIPANTE=@PARTICIPANTE, IDADE=@IDADE, DOCUMENTO=@DOCUMENTO, SEXO=@SEXO, " +
+                        "NASCIMENTO=@NASCIMENTO, APELIDO=@APELIDO, CIDADE=@CIDADE, UF=@UF, CELULAR=@CELULAR, TELEMERGENCIA=@TELEMERGENCIA, EQUIPE=@EQUIPE, MODALIDADE=@MODALIDADE, " +
+                        "CATEGORIAMODALIDADE=@CATEGORIAMODALIDADE, VOLTA=@VOLTA, VOUCHER=@VOUCHER, CATEGORIA=@CATEGORIA, KITRETIRADO=@KITRETIRADO, DECLARACAOQUETOMEI=@DECLARACAOQUETOMEI, DEVIDOALEIDOCOVIDE=@DEVIDOALEIDOCOVIDE, ESCOLHAITEMPEDIDO=@ESCOLHAITEMPEDIDO, " +
+                        "ESCOLHAHORARIO=@ESCOLHAHORARIO, ESTOUCIENTEQUE=@ESTOUCIENTEQUE, RETIRADOPOR=@RETIRADOPOR, HORARETIRADA=@HORARETIRADA, FONEPESSOARETIROU=@FONEPESSOARETIROU, RETIRADO=@RETIRADO, IMPRESSAO=@IMPRESSAO, USUARIO=@USUARIO Where Id=@Id";
+                    AdicionarParametros(comando, cliente);
+                    comando.Parameters.AddWithValue("@Id", cliente.Id);
+                    comando.ExecuteNonQuery();
                 }
 
             }
@@ -257,6 +277,42 @@ namespace WindowsFormsApp1.Aplicacao
             {
                 throw e;
             }
+        }
+
+        private static void AdicionarParametros(SQLiteCommand comando, Participantes cliente)
+        {
+            comando.Parameters.AddWithValue("@DATAPAGAMENTO", cliente.DataPagamento);
+            comando.Parameters.AddWithValue("@NOVOPEDIDOID", cliente.NovoPedidoId);
+            comando.Parameters.AddWithValue("@NUMEROPARTICIPANTE", cliente.NumeroParticipante);
+            comando.Parameters.AddWithValue("@SEQ", cliente.Seq);
+            comando.Parameters.AddWithValue("@PARTICIPANTE", cliente.Participante);
+            comando.Parameters.AddWithValue("@IDADE", cliente.Idade);
+            comando.Parameters.AddWithValue("@DOCUMENTO", cliente.Documento);
+            comando.Parameters.AddWithValue("@SEXO", cliente.Sexo);
+            comando.Parameters.AddWithValue("@NASCIMENTO", cliente.Nascimento);
+            comando.Parameters.AddWithValue("@APELIDO", cliente.Apelido);
+            comando.Parameters.AddWithValue("@CIDADE", cliente.Cidade);
+            comando.Parameters.AddWithValue("@UF", cliente.Uf);
+            comando.Parameters.AddWithValue("@CELULAR", cliente.Celular);
+            comando.Parameters.AddWithValue("@TELEMERGENCIA", cliente.TelEmergencia);
+            comando.Parameters.AddWithValue("@EQUIPE", cliente.Equipe);
+            comando.Parameters.AddWithValue("@MODALIDADE", cliente.Modalidade);
+            comando.Parameters.AddWithValue("@CATEGORIAMODALIDADE", cliente.CategoriaModalidade);
+            comando.Parameters.AddWithValue("@VOLTA", cliente.Volta);
+            comando.Parameters.AddWithValue("@VOUCHER", cliente.Voucher);
+            comando.Parameters.AddWithValue("@CATEGORIA", cliente.Categoria);
+            comando.Parameters.AddWithValue("@KITRETIRADO", cliente.KitRetirado);
+            comando.Parameters.AddWithValue("@DECLARACAOQUETOMEI", cliente.DeclaracaoQueTomei);
+            comando.Parameters.AddWithValue("@DEVIDOALEIDOCOVIDE", cliente.DevidoALeiDoCovide);
+            comando.Parameters.AddWithValue("@ESCOLHAITEMPEDIDO", cliente.EscolhaItemPedido);
+            comando.Parameters.AddWithValue("@ESCOLHAHORARIO", cliente.EscolhaHorario);
+            comando.Parameters.AddWithValue("@ESTOUCIENTEQUE", cliente.EstouCienteQue);
+            comando.Parameters.AddWithValue("@RETIRADOPOR", cliente.RetiradoPor);
+            comando.Parameters.AddWithValue("@HORARETIRADA", cliente.HoraRetirada);
+            comando.Parameters.AddWithValue("@FONEPESSOARETIROU", cliente.FonePessoaRetirou);
+            comando.Parameters.AddWithValue("@RETIRADO", cliente.Retirado);
+            comando.Parameters.AddWithValue("@IMPRESSAO", cliente.Impressao);
+            comando.Parameters.AddWithValue("@USUARIO", cliente.Usuario);
         }
 
         public static void Delete(int Id)
