@@ -41,7 +41,8 @@ namespace WindowsFormsApp1.Aplicacao
         {
             try
             {
-                using (SQLiteCommand comando = DbConnection().CreateCommand())
+                using (SQLiteConnection conexao = DbConnection())
+                using (SQLiteCommand comando = conexao.CreateCommand())
 
                 {
                     comando.CommandText = "" +
@@ -80,7 +81,7 @@ namespace WindowsFormsApp1.Aplicacao
                    "IMPRESSAO varchar(5)," +
                    "USUARIO varchar(50))"; ;
                     comando.ExecuteNonQuery();
-                    sqliteConnection.Clone();
+                    sqliteConnection.Close();
                 }
             }
             catch (Exception e)
@@ -94,7 +95,8 @@ namespace WindowsFormsApp1.Aplicacao
         {
             try
             {
-                using (SQLiteCommand comando = DbConnection().CreateCommand())
+                using (SQLiteConnection conexao = DbConnection())
+                using (SQLiteCommand comando = conexao.CreateCommand())
 
                 {
                     comando.CommandText = "" +
@@ -104,7 +106,7 @@ namespace WindowsFormsApp1.Aplicacao
                     "NOMETAB nvarchar(255))"; ;
 
                     comando.ExecuteNonQuery();
-                    sqliteConnection.Clone();
+                    sqliteConnection.Close();
                 }
             }
             catch (Exception e)
@@ -119,12 +121,13 @@ namespace WindowsFormsApp1.Aplicacao
 
             try
             {
-                using (SQLiteCommand comando = DbConnection().CreateCommand())
+                using (SQLiteConnection conexao = DbConnection())
+                using (SQLiteCommand comando = conexao.CreateCommand())
 
                 {
                     comando.CommandText = "CREATE TABLE IF NOT EXISTS Selecione (Selecione nvarchar(255))";
                     comando.ExecuteNonQuery();
-                    sqliteConnection.Clone();
+                    sqliteConnection.Close();
                 }
             }
             catch (Exception e)
@@ -137,12 +140,13 @@ namespace WindowsFormsApp1.Aplicacao
 
             try
             {
-                using (SQLiteCommand comando = DbConnection().CreateCommand())
+                using (SQLiteConnection conexao = DbConnection())
+                using (SQLiteCommand comando = conexao.CreateCommand())
 
                 {
                     comando.CommandText = str;
                     comando.ExecuteNonQuery();
-                    sqliteConnection.Clone();
+                    sqliteConnection.Close();
                 }
             }
             catch (Exception e)
@@ -156,12 +160,13 @@ namespace WindowsFormsApp1.Aplicacao
             DataTable dt = new DataTable();
             try
             {
-                using (SQLiteCommand comando = DbConnection().CreateCommand())
+                using (SQLiteConnection conexao = DbConnection())
+                using (SQLiteCommand comando = conexao.CreateCommand())
                 {
                     comando.CommandText = "SELECT * FROM " + tabprincipal + " LIMIT 100";
                     
-                    SQLiteDataAdapter da = new SQLiteDataAdapter(comando.CommandText, DbConnection());
-                    da.Fill(dt);
+                    using (SQLiteDataAdapter da = new SQLiteDataAdapter(comando.CommandText, conexao))
+                        da.Fill(dt);
                     return dt;
                 }
             }
@@ -176,7 +181,8 @@ namespace WindowsFormsApp1.Aplicacao
             DataTable dt = new DataTable();
             try
             {
-                using (SQLiteCommand comando = DbConnection().CreateCommand())
+                using (SQLiteConnection conexao = DbConnection())
+                using (SQLiteCommand comando = conexao.CreateCommand())
                 {
                     comando.CommandText = "SELECT name FROM pragma_table_info(@tab)";
                     comando.Parameters.AddWithValue("@tab", tab);
@@ -197,11 +203,12 @@ namespace WindowsFormsApp1.Aplicacao
             DataTable dt = new DataTable();
             try
             {
-                using (SQLiteCommand comando = DbConnection().CreateCommand())
+                using (SQLiteConnection conexao = DbConnection())
+                using (SQLiteCommand comando = conexao.CreateCommand())
                 {
                     comando.CommandText = "SELECT * FROM " + tabprincipal + " Where Id=" + id.ToString();
-                    SQLiteDataAdapter da = new SQLiteDataAdapter(comando.CommandText, DbConnection());
-                    da.Fill(dt);
+                    using (SQLiteDataAdapter da = new SQLiteDataAdapter(comando.CommandText, conexao))
+                        da.Fill(dt);
                     return dt;
                 }
             }
@@ -216,11 +223,12 @@ namespace WindowsFormsApp1.Aplicacao
             DataTable dt = new DataTable();
             try
             {
-                using (SQLiteCommand comando = DbConnection().CreateCommand())
+                using (SQLiteConnection conexao = DbConnection())
+                using (SQLiteCommand comando = conexao.CreateCommand())
                 {
                     comando.CommandText = query;
-                    SQLiteDataAdapter da = new SQLiteDataAdapter(comando.CommandText, DbConnection());
-                    da.Fill(dt);
+                    using (SQLiteDataAdapter da = new SQLiteDataAdapter(comando.CommandText, conexao))
+                        da.Fill(dt);
                     return dt;
                 }
             }
@@ -234,7 +242,8 @@ namespace WindowsFormsApp1.Aplicacao
         {
             try
             {
-                using (SQLiteCommand comando = DbConnection().CreateCommand())
+                using (SQLiteConnection conexao = DbConnection())
+                using (SQLiteCommand comando = conexao.CreateCommand())
                 {
                     comando.CommandText = "INSERT INTO " + tabprincipal + " (" +
                         "DATAPAGAMENTO, NOVOPEDIDOID, NUMEROPARTICIPANTE, SEQ, PARTICIPANTE, IDADE, DOCUMENTO, SEXO, " +
@@ -260,7 +269,8 @@ namespace WindowsFormsApp1.Aplicacao
         {
             try
             {
-                using (SQLiteCommand comando = new SQLiteCommand(DbConnection()))
+                using (SQLiteConnection conexao = DbConnection())
+                using (SQLiteCommand comando = new SQLiteCommand(conexao))
                 {
                     comando.CommandText = "UPDATE " + tabprincipal + " SET " +
                         "DATAPAGAMENTO=@DATAPAGAMENTO, NOVOPEDIDOID=@NOVOPEDIDOID, NUMEROPARTICIPANTE=@NUMEROPARTICIPANTE, SEQ=@SEQ, PARTICIPANTE=@PARTICIPANTE, IDADE=@IDADE, DOCUMENTO=@DOCUMENTO, SEXO=@SEXO, " +
@@ -319,7 +329,8 @@ namespace WindowsFormsApp1.Aplicacao
         {
             try
             {
-                using (SQLiteCommand comando = new SQLiteCommand(DbConnection()))
+                using (SQLiteConnection conexao = DbConnection())
+                using (SQLiteCommand comando = new SQLiteCommand(conexao))
                 {
                     comando.CommandText = "DELETE FROM "+tabprincipal+" Where Id=@Id";                    
                     comando.Parameters.AddWithValue("@Id", Id);

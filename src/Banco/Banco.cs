@@ -29,7 +29,8 @@ namespace WindowsFormsApp1.Banco
             DataTable dt = new DataTable();
             try
             {
-                using (SQLiteCommand comando = ConexaoBanco().CreateCommand())
+                using (SQLiteConnection conexaoAberta = ConexaoBanco())
+                using (SQLiteCommand comando = conexaoAberta.CreateCommand())
                 {
                     comando.CommandText = "SELECT * FROM pragma_table_info(@tabela)";
                     comando.Parameters.AddWithValue("@tabela", tabprincipal);
@@ -51,11 +52,12 @@ namespace WindowsFormsApp1.Banco
             DataTable dt = new DataTable();
             try
             {
-                using (SQLiteCommand comando = ConexaoBanco().CreateCommand())
+                using (SQLiteConnection conexaoAberta = ConexaoBanco())
+                using (SQLiteCommand comando = conexaoAberta.CreateCommand())
                 {
                     comando.CommandText = "SELECT * FROM sqlite_master WHERE type='table'";
-                    SQLiteDataAdapter da = new SQLiteDataAdapter(comando.CommandText, ConexaoBanco());
-                    da.Fill(dt);
+                    using (SQLiteDataAdapter da = new SQLiteDataAdapter(comando.CommandText, conexaoAberta))
+                        da.Fill(dt);
                     return dt;
                 }
             }
@@ -73,7 +75,8 @@ namespace WindowsFormsApp1.Banco
             DataTable dt = new DataTable();
             try
             {
-                using (SQLiteCommand comando = ConexaoBanco().CreateCommand())
+                using (SQLiteConnection conexaoAberta = ConexaoBanco())
+                using (SQLiteCommand comando = conexaoAberta.CreateCommand())
                 {
                     comando.CommandText = "SELECT * FROM pragma_table_info(@tabela)";
                     comando.Parameters.AddWithValue("@tabela", tabela);

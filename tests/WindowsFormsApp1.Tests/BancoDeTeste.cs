@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
 using WindowsFormsApp1.Aplicacao;
 using WindowsFormsApp1.Model;
 using Xunit;
@@ -23,5 +25,22 @@ namespace WindowsFormsApp1.Tests
         }
 
         public static void Preparar() { }
+
+        [DllImport("libc")]
+        static extern int readlink(string caminho, byte[] destino, int tamanho);
+
+        // Counts this process's open handles on the tests' database file (Linux /proc).
+        public static int ArquivosAbertos()
+        {
+            int abertos = 0;
+            foreach (string fd in Directory.GetFileSystemEntries("/proc/self/fd"))
+            {
+                byte[] destino = new byte[4096];
+                int tamanho = readlink(fd, destino, destino.Length);
+                if (tamanho > 0 && Encoding.UTF8.GetString(destino, 0, tamanho) == SessaoSistema.EndbHost)
+                    abertos++;
+            }
+            return abertos;
+        }
     }
 }

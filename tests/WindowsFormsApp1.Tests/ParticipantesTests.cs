@@ -59,6 +59,7 @@ namespace WindowsFormsApp1.Tests
             int[] ids = AdicionarDois();
 
             DalHelper.Delete(ids[0]);
+            Assert.Equal(0, BancoDeTeste.ArquivosAbertos());
 
             DataTable todos = DalHelper.GetClientes();
             Assert.Single(todos.Rows);

@@ -21,17 +21,21 @@ namespace WindowsFormsApp1.Tests
         public void BancoETabelasSaoCriados()
         {
             BancoDeTeste.Preparar();
+            DalHelper.CriarTabelaSQlite();
+            Assert.Equal(0, BancoDeTeste.ArquivosAbertos());
 
             string novo = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
             DalHelper.CriarBancoSQLite(novo);
             Assert.True(File.Exists(novo));
 
             string[] tabelas = Coluna(Banco.Banco.ObterTodasTabelas(), "name");
+            Assert.Equal(0, BancoDeTeste.ArquivosAbertos());
             Assert.Contains("participantes", tabelas);
             Assert.Contains("espelho", tabelas);
             Assert.Contains("Selecione", tabelas);
             Assert.Contains("PARTICIPANTE", Coluna(Banco.Banco.ObterTodosParticipantes(), "name"));
             Assert.Contains("HORARETIRADA", Coluna(DalHelper.ObterTabelas("participantes"), "name"));
+            Assert.Equal(0, BancoDeTeste.ArquivosAbertos());
         }
 
         [Fact]
