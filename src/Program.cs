@@ -21,7 +21,7 @@ namespace WindowsFormsApp1
             if (!File.Exists(SessaoSistema.EndbHost))
                 DalHelper.CriarBancoSQLite(SessaoSistema.EndbHost);
             DalHelper.CriarTabelaSQlite();
-            DalHelper.CriarTabelaSQlite2();
+            DalHelper.CriarTabelaEspelho();
             DalHelper.CriarTabelaSelecione();
 
             PerPixelAlphaForm form = new PerPixelAlphaForm();

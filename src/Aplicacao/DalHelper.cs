@@ -91,7 +91,7 @@ namespace WindowsFormsApp1.Aplicacao
 
         }
 
-        public static void CriarTabelaSQlite2()
+        public static void CriarTabelaEspelho()
         {
             try
             {

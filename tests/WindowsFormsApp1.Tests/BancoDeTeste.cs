@@ -20,7 +20,7 @@ namespace WindowsFormsApp1.Tests
             SessaoSistema.TabEspelho = "espelho";
             DalHelper.CriarBancoSQLite(SessaoSistema.EndbHost);
             DalHelper.CriarTabelaSQlite();
-            DalHelper.CriarTabelaSQlite2();
+            DalHelper.CriarTabelaEspelho();
             DalHelper.CriarTabelaSelecione();
         }
 
