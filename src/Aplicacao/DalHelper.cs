@@ -25,11 +25,11 @@ namespace WindowsFormsApp1.Aplicacao
             return sqliteConnection;
         }
 
-        public static void CriarBancoSQLite(string endere)
+        public static void CriarBancoSQLite(string endereco)
         {
             try
             {
-                SQLiteConnection.CreateFile(endere);
+                SQLiteConnection.CreateFile(endereco);
             }
             catch (Exception e)
             {
