@@ -7,7 +7,7 @@ namespace WindowsFormsApp1.Aplicacao
 {
     public class DalHelper
     {
-        static string endsqlite = SessaoSistema.EndbHost.ToString();
+        static string endsqlite = SessaoSistema.EndbHost;
         static string tabprincipal = SessaoSistema.TabPrincipal;
         static string tabespelho = SessaoSistema.TabEspelho;
 
@@ -79,7 +79,7 @@ namespace WindowsFormsApp1.Aplicacao
                    "FONEPESSOARETIROU varchar(50)," +
                    "RETIRADO int," +
                    "IMPRESSAO varchar(5)," +
-                   "USUARIO varchar(50))"; ;
+                   "USUARIO varchar(50))";
                     comando.ExecuteNonQuery();
                     sqliteConnection.Close();
                 }
@@ -103,7 +103,7 @@ namespace WindowsFormsApp1.Aplicacao
                     "CREATE TABLE IF NOT EXISTS " + tabespelho + "(" +
                     "NOMECAMP nvarchar(255)," +
                     "TAMCAMP INT," +
-                    "NOMETAB nvarchar(255))"; ;
+                    "NOMETAB nvarchar(255))";
 
                     comando.ExecuteNonQuery();
                     sqliteConnection.Close();
